@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the select buttons and hides the purchase object at start.
+/// </summary>
+public class Bell204Police : MonoBehaviour {
+
+
+    public GameObject Buttons;
+    public GameObject rmBuy;
+    // Use this for initialization
+    void Start()
+    {
+        Buttons.active = true;
+        rmBuy.active = false;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the quality level to Good. The height is scaled by the screen width, as in the other menu
+/// buttons.
+/// </summary>
+public class Graphicverygood : MonoBehaviour {
+
+    public Rect btnPosition;
+    public GUIStyle styleBtn;
+
+	
+    void OnGUI()
+    {
+        if (GUI.Button(new Rect(btnPosition.x * Screen.width, btnPosition.y * Screen.height, btnPosition.width * Screen.width, btnPosition.height * Screen.width),string.Empty, styleBtn))
+        {
+            QualitySettings.currentLevel = QualityLevel.Good;
+        }
+    }
+}
