@@ -33,7 +33,12 @@ namespace Soomla.Store.Example
         /// </summary>
         void Update()
         {
-
+            // Polls the store every secTime seconds while this aircraft is not owned.
+            if (Time.timeSinceLevelLoad > totTime && PlayerPrefs.GetInt("IAP_" + this.gameObject.name) != 1)
+            {
+                CheckIAP_PurchaseStatus();
+                totTime = Time.timeSinceLevelLoad + secTime;
+            }
 
             // Once this aircraft is owned, the component turns itself off.
             if (PlayerPrefs.GetInt("IAP_" + this.gameObject.name) == 1) 
