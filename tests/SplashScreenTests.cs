@@ -43,4 +43,33 @@ public class SplashScreenTests : Scene
         Frames(1);
         Assert.Equal("Menu", Application.loadedLevelName);
     }
+
+    [Theory]
+    [InlineData("key", false, true)]
+    [InlineData("click", true, true)]
+    [InlineData("click", false, false)]
+    [InlineData("touch", true, true)]
+    [InlineData("held touch", true, false)]
+    public void ASkipDropsTheCurrentScreen(string input, bool skipOption, bool skips)
+    {
+        SimpleSplashScreen splash = Splash(Screen("only"));
+        splash.m_delayBeforeSplash = 0;
+        splash.m_skipOnMouseClick = splash.m_skipOnTouch = skipOption;
+        Frames(1);
+        if (input == "key") Player.KeyDown(KeyCode.Escape);
+        if (input == "click") Player.Click(10, 10);
+        if (input == "touch") Player.Touch(TouchPhase.Began);
+        if (input == "held touch") Player.Touch(TouchPhase.Stationary);
+        Frames(3);
+        Assert.Equal(skips ? "Menu" : "", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void WithoutScreensAWarningIsLoggedAndTheNextLevelLoadsAtOnce()
+    {
+        Splash();
+        Frames(1);
+        Assert.Contains("Warning: There were no screens", Log);
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
 }
