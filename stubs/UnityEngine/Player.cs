@@ -21,19 +21,19 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds;
             Time.timeSinceLevelLoad += seconds;
-            foreach (MonoBehaviour behaviour in Behaviours(false))
+            foreach (MonoBehaviour behaviour in Behaviours())
             {
                 if (behaviour.awake || !behaviour.gameObject.activeInHierarchy) continue;
                 behaviour.awake = true;
                 Send(behaviour, "Awake");
             }
-            foreach (MonoBehaviour behaviour in Behaviours(false))
+            foreach (MonoBehaviour behaviour in Behaviours())
             {
                 if (!behaviour.awake || behaviour.started || !Running(behaviour)) continue;
                 behaviour.started = true;
                 Send(behaviour, "Start");
             }
-            foreach (MonoBehaviour behaviour in Behaviours(true)) Send(behaviour, "Update");
+            foreach (MonoBehaviour behaviour in Behaviours()) Send(behaviour, "Update");
             if (Input.mouseDown) GuiPass(EventType.MouseDown);
             GUI.shownLabel = null;
             GUI.drawnTexture = null;
@@ -88,10 +88,9 @@ namespace UnityEngine
             GUI.color = Color.white;
         }
 
-        static List<MonoBehaviour> Behaviours(bool started)
+        static List<MonoBehaviour> Behaviours()
         {
-            return GameObject.scene.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>())
-                .Where(b => b.started || !started).ToList();
+            return GameObject.scene.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
         }
 
         static bool Running(MonoBehaviour behaviour)
@@ -102,16 +101,17 @@ namespace UnityEngine
         static void GuiPass(EventType type)
         {
             Event.current.type = type;
-            foreach (MonoBehaviour behaviour in Behaviours(true)) Send(behaviour, "OnGUI");
+            foreach (MonoBehaviour behaviour in Behaviours()) Send(behaviour, "OnGUI");
         }
 
         /// <summary>
-        /// Calls the message by name, private or not, as the engine does, if the behaviour is
-        /// still running (Awake: if it is still in the scene); an exception in it reaches the host.
+        /// Calls the message by name, private or not, as the engine does. Awake and Start come
+        /// with their passes' checks; the other messages go only to started, running behaviours.
+        /// An exception in a message reaches the host.
         /// </summary>
         static void Send(MonoBehaviour behaviour, string message)
         {
-            if (message != "Awake" && !Running(behaviour)) return;
+            if (message != "Awake" && (!behaviour.started || !Running(behaviour))) return;
             MethodInfo method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (method == null) return;
             try
