@@ -175,6 +175,18 @@ public class PlantCreationSystem : MonoBehaviour
 			}
 		}
 		
+		// Start samples each map until enough pixels pass, so a map with none would never finish.
+		if (generate_trees && !System.Array.Exists(tree_position_map.GetPixels(), pixel => pixel.a == 1.0f))
+		{
+			generate_trees = false;
+			if (show_warnings) Debug.LogWarning("Plant Creation System: tree_position_map has no pixel with alpha 1. Tree creation will be deactivated.");
+		}
+		if (generate_grass && !System.Array.Exists(grass_position_map.GetPixels(), pixel => pixel.a != 0.0f))
+		{
+			generate_grass = false;
+			if (show_warnings) Debug.LogWarning("Plant Creation System: grass_position_map has no pixel with alpha above 0. Grass creation will be deactivated.");
+		}
+		
 		// Get all trees and grass meshes
     	tree_list = new GameObject[16];
     	grass_list = new GameObject[5];
@@ -363,8 +375,8 @@ public class PlantCreationSystem : MonoBehaviour
 	
 	// Use this for initialization
 	void Start () {
-		// Fills each slot by rejection sampling, so it only ends once enough mask pixels pass; a
-		// mask with no qualifying pixels keeps this loop running forever.
+		// Fills each slot by rejection sampling, so it only ends once enough mask pixels pass; Awake
+		// switches off a kind whose mask has no qualifying pixel.
 		int map_pos_tree; // int bufer for tree map-texture2d placement
 		int map_pos_grass; // int bufer for grass map-texture2d placement
 		
@@ -417,9 +429,9 @@ public class PlantCreationSystem : MonoBehaviour
 		    			}
 		    			else
 		    			{
-		    				// Height is sampled in normalized terrain coordinates with Z flipped,
-		    				// and lowered by 0.2 so the trunk base sits slightly into the ground.
-		    				Y = terrain_data.GetInterpolatedHeight((X / XRANGE), 1-(Z / ZRANGE)) - 0.2f;
+		    				// Height is sampled in normalized terrain coordinates at the spot the tree
+		    				// gets below, and lowered by 0.2 so the trunk base sits slightly into the ground.
+		    				Y = terrain_data.GetInterpolatedHeight((X / XRANGE), (Z / ZRANGE)) - 0.2f;
 		    			}
 		    			
 		    			// Converts the map offset to world space for the mirrored layout; the

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -87,20 +88,37 @@ public class PlantCreationTests : Scene
         });
     }
 
-    [Fact]
-    public void WithTheTerrainTreesStandOnItAndGrassIsOff()
+    [Theory]
+    [InlineData(PlantCreationSystem.MAP_ORIENTATION.TOP_VIEW)]
+    [InlineData(PlantCreationSystem.MAP_ORIENTATION.BOTTOM_VIEW)]
+    public void WithTheTerrainTreesStandOnItAndGrassIsOff(PlantCreationSystem.MAP_ORIENTATION orientation)
     {
         PlantCreationSystem plants = Plants(x => 1, x => 1);
+        plants.map_orientation = orientation;
         plants.using_terrain_engine = true;
         plants.terrain = Add<Terrain>("Terrain");
-        plants.terrain.terrainData = new TerrainData { heights = new float[,] { { 0, 10 }, { 0, 10 } } };
+        plants.terrain.terrainData = new TerrainData { heights = new float[,] { { 0, 10 }, { 20, 30 } } };
         plants.tree_view_distance = 1000;
         Frames(1);
         Assert.Null(plants.transform.Find("grass_2d_0001"));
         Assert.Empty(Clones(plants, "grass_2d_0001"));
         List<Transform> trees = Clones(plants, "tree_2d_");
         Assert.Equal(30, trees.Count);
-        Assert.All(trees, tree => Assert.Equal((tree.position.x + 100) / 20 - 0.2f, tree.position.y, 3));
+        Assert.All(trees, tree => Assert.Equal((tree.position.x + 100) / 20 + (tree.position.z + 100) / 10 - 0.2f, tree.position.y, 3));
+    }
+
+    [Theory]
+    [InlineData(true, "tree_position_map has no pixel with alpha 1", "tree_2d_")]
+    [InlineData(false, "grass_position_map has no pixel with alpha above 0", "grass_2d_")]
+    public async Task AMapWithNoUsablePixelSwitchesThatKindOffWithAWarning(bool trees, string warning, string off)
+    {
+        PlantCreationSystem plants = Plants(x => trees ? 0.99f : 1, x => trees ? 1 : 0);
+        plants.tree_view_distance = plants.grass_view_distance = 1000;
+        Task frame = Task.Run(() => Frames(1));
+        Assert.Same(frame, await Task.WhenAny(frame, Task.Delay(10000)));
+        Assert.Contains("Warning: Plant Creation System: " + warning, Log);
+        Assert.Null(plants.transform.Find(off + "0001"));
+        Assert.Empty(Clones(plants, off));
     }
 
     [Theory]

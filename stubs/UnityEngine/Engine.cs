@@ -93,6 +93,11 @@ namespace UnityEngine
             return pixels[Index(x, y)];
         }
 
+        public Color[] GetPixels()
+        {
+            return (Color[])pixels.Clone();
+        }
+
         int Index(int x, int y)
         {
             return (y % height + height) % height * width + (x % width + width) % width;
