@@ -69,10 +69,10 @@ namespace Soomla.Store.Example
         {
 
 
-            // This lookup sits outside the try, so its exceptions propagate.
-            NonConsumableItem good = RemoveAds.NonConsumableItems[index];
             try
             {
+                // Until the store has loaded the list, this lookup fails and is logged below.
+                NonConsumableItem good = RemoveAds.NonConsumableItems[index];
                 // Records which aircraft and level belong to the pending purchase.
                 PlayerPrefs.SetString("currentHelicopter" , "IAP_" + this.gameObject.name);
                 PlayerPrefs.SetString("currentLoadlevel" , PlayerPrefs.GetString("LoadLevel_" + this.gameObject.name));

@@ -111,15 +111,15 @@ namespace Soomla.Store.Example
 
         }
         /// <summary>
-        /// The list lookup sits outside the try, so its exceptions propagate.
+        /// Until the store has loaded the list, the lookup fails and is logged.
         /// </summary>
         private void BuyItem(int index)
         {
 
 
-            NonConsumableItem good = NonConsumableItems[index];
             try
             {
+                NonConsumableItem good = NonConsumableItems[index];
 
                 StoreInventory.BuyItem(good.ItemId); // NonConsumable
 
