@@ -92,8 +92,6 @@ public class PlantCreationSystem : MonoBehaviour
 		
 	// Use this for initialization
 	void Awake () {
-		bool TRUE = true;
-		
 		// Script won't run if there is no tree-map or grass-map
 		if (tree_position_map == null && generate_trees)
 		{
@@ -282,7 +280,7 @@ public class PlantCreationSystem : MonoBehaviour
     	
     	// Only instantiate the grass if the terrain_engine is false
     	// and the generate_grass is true
-    	if (!generate_grass | using_terrain_engine == TRUE)
+    	if (!generate_grass | using_terrain_engine)
     	{
     		generate_grass = false;
     		
