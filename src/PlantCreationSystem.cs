@@ -533,9 +533,9 @@ public class PlantCreationSystem : MonoBehaviour
 	void Update () {
 		int i;
 		
-		// Get the position of the viewport_camera and its rotationz
+		// Get the position of the viewport_camera and its rotation about y
 		Vector3 viewer_position = viewport_camera.transform.position;
-		float viewer_rotationz = viewport_camera.transform.rotation.eulerAngles.y;
+		float viewer_rotationy = viewport_camera.transform.rotation.eulerAngles.y;
 		
 		if (generate_trees)
 		{	
@@ -568,7 +568,7 @@ public class PlantCreationSystem : MonoBehaviour
 		    	if (tree_obj[i] != null)
 		    	{
 			    	//rotate the tree so viewer always see the front of the tree
-			    	Vector3 rotate_tree = new Vector3(0, viewer_rotationz, 0);
+			    	Vector3 rotate_tree = new Vector3(0, viewer_rotationy, 0);
 			    	tree_obj[i].transform.eulerAngles = rotate_tree;
 			    }
 		    }
